@@ -1,0 +1,36 @@
+using UnityEngine;
+using System.Collections;
+
+[RequireComponent(typeof(ParticleSystem))]
+public class CFX_AutoDestructShuriken : MonoBehaviour
+{
+	public bool OnlyDeactivate;
+		
+	void OnEnable()
+	{
+		StartCoroutine("CheckIfAlive");
+	}
+	
+	
+	IEnumerator CheckIfAlive ()
+		{
+				while(true)
+				{
+						yield return new WaitForSeconds(0.5f);	
+						if(GetComponent<ParticleSystem>().IsAlive(true) == false)
+						{
+								if(OnlyDeactivate)
+								{	
+									#if UNITY_3_5
+									gameObject.SetActiveRecursively(false);
+									#else
+									gameObject.SetActive(false);
+									#endif
+								}
+								else
+									GameObject.Destroy(gameObject);
+								break;
+						}
+				}
+		}
+}
