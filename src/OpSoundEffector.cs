@@ -1,6 +1,6 @@
 /*
  * Holds sound clips and plays slideSE once through the attached AudioSource when slideAct is
- * called, layering it over anything already playing.
+ * called, and hiJumpSE when HiJumpAct is, layering it over anything already playing.
  */
 using UnityEngine;
 
@@ -23,6 +23,10 @@ public class OpSoundEffector : MonoBehaviour {
 
     void slideAct() {
         audio.PlayOneShot(slideSE);
+    }
+
+    void HiJumpAct(int amount) {
+        audio.PlayOneShot(hiJumpSE);
     }
 
 }
