@@ -5,6 +5,18 @@ public class StageTests : SceneTest
 {
 	static Rigidbody Body => GameObject.FindWithTag("Player").rigidbody;
 
+	/// <summary>A Jump press no longer lifts the body, and the level loads 3 s after the stage ended.</summary>
+	static void LosesControlThenLoadsAfterThreeSeconds(string level)
+	{
+		Input.PressButton("Jump");
+		Run(0.1f);
+		Assert.Equal(0, Body.velocity.y);
+		Run(2.8f);
+		Assert.Null(Application.loadedLevelName);
+		Run(0.1f);
+		Assert.Equal(level, Application.loadedLevelName);
+	}
+
 	[Fact]
 	public void TitleStartsANewRunAndAStageRecordsItsName()
 	{
@@ -41,14 +53,7 @@ public class StageTests : SceneTest
 			Assert.False(Shown(life));
 		}
 		Assert.True(Shown("gameovertext"));
-		// endAct took the controls away.
-		Input.PressButton("Jump");
-		Run(0.1f);
-		Assert.Equal(0, Body.velocity.y);
-		Run(2.8f);
-		Assert.Null(Application.loadedLevelName);
-		Run(0.1f);
-		Assert.Equal("Stage_jigoku01", Application.loadedLevelName);
+		LosesControlThenLoadsAfterThreeSeconds("Stage_jigoku01");
 	}
 
 	[Theory]
@@ -267,13 +272,7 @@ public class StageTests : SceneTest
 		Assert.True(Shown("cleartext"));
 		Assert.Equal("open", goal.animation.clip);
 		Assert.True(PublicFlg.hell && !PublicFlg.heven);
-		Input.PressButton("Jump");
-		Run(0.1f);
-		Assert.Equal(0, Body.velocity.y);
-		Run(2.8f);
-		Assert.Null(Application.loadedLevelName);
-		Run(0.1f);
-		Assert.Equal("Goal01", Application.loadedLevelName);
+		LosesControlThenLoadsAfterThreeSeconds("Goal01");
 	}
 
 	[Fact]
