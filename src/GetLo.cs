@@ -1,6 +1,7 @@
 /*
  * A pickup that, when a Player-tagged collider touches it, spawns itemgetPrefab, raises
- * PublicFlg.getLoPoint, sends seAct03 to the Controller object and removes itself.
+ * PublicFlg.getLoPoint, sends GetLo(1) to the "my"-tagged object found at start and seAct03 to
+ * the Controller object, and removes itself.
  */
 using UnityEngine;
 
@@ -26,6 +27,7 @@ public class GetLo : MonoBehaviour {
             // The running count decides the heven03 results ending, with four or more leading to
             // Staffroom.
             PublicFlg.getLoPoint++;
+            player.gameObject.SendMessage("GetLo", 1);
 
             commandObj.SendMessage("seAct03");
 

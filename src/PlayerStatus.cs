@@ -1,8 +1,9 @@
 /*
  * Holds the run's score, keys, event keys and lives in static fields that other scripts read.
- * Changes arrive through messages such as CatchCoin and AddDamage. As lives drop it hides life
- * icons, and after game over it reloads the current stage. Start resets the counters and
- * increments PublicFlg.stageNum, so every stage start counts toward the results rank divisor.
+ * Changes arrive through messages such as CatchCoin, GetLo and AddDamage. As lives drop it hides
+ * life icons, and after game over it takes back a Lo point if GetLo came in this try and reloads the
+ * current stage. Start resets the counters and increments PublicFlg.stageNum, so every stage start
+ * counts toward the results rank divisor.
  */
 using UnityEngine;
 using System.Collections;
@@ -66,6 +67,11 @@ public class PlayerStatus : MonoBehaviour {
     void GetEventKey(int amount)
     {
         eventkey += amount;
+    }
+
+    void GetLo(int amount)
+    {
+        getLo += amount;
     }
 
     void AddDamage(int amount)

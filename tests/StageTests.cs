@@ -57,23 +57,30 @@ public class StageTests : SceneTest
 	}
 
 	[Theory]
-	[InlineData("nomal01", "Stage03")]
-	[InlineData("heven01", "Stage_heven01")]
-	[InlineData("heven02", "Stage_heven02")]
-	[InlineData("heven03", "Stage_heven03")]
-	[InlineData("hell01", "Stage_jigoku01")]
-	[InlineData("hell02", "Stage_jigoku02")]
-	[InlineData("hell03", "Stage_jigoku03")]
-	[InlineData("oshioki", "Title")]
-	public void ThreeDamageTrapEndsTheRunAndReloadsTheStageThatInStageNames(string stage, string level)
+	[InlineData("nomal01", "Stage03", false)]
+	[InlineData("heven01", "Stage_heven01", false)]
+	[InlineData("heven02", "Stage_heven02", true)]
+	[InlineData("heven03", "Stage_heven03", true)]
+	[InlineData("hell01", "Stage_jigoku01", false)]
+	[InlineData("hell02", "Stage_jigoku02", false)]
+	[InlineData("hell03", "Stage_jigoku03", false)]
+	[InlineData("oshioki", "Title", false)]
+	public void ThreeDamageTrapEndsTheRunAndReloadsTheStageThatInStageNamesTakingBackALoOfTheTry(string stage, string level, bool takesLo)
 	{
+		PublicFlg.getLoPoint = 2;
 		Scenes.Stage(stage);
 		Trap02 trap = Make<Trap02>("trap02");
+		GetLo lo = Make<GetLo>("lo");
+		lo.itemgetPrefab = Prefab("itemget");
 		Run(0.1f);
+		if (takesLo)
+			Touch(lo);
 		Touch(trap);
 		Assert.False(Shown("Life01"));
+		Assert.Equal(takesLo ? 3 : 2, PublicFlg.getLoPoint);
 		Run(3);
 		Assert.Equal(level, Application.loadedLevelName);
+		Assert.Equal(2, PublicFlg.getLoPoint);
 	}
 
 	[Fact]
