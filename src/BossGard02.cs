@@ -22,6 +22,8 @@ public class BossGard02 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		commandObj = GameObject.Find ("Controller");
+		HP = 3;
+		swFlg = 0;
 	}
 	
 

@@ -37,7 +37,8 @@ public class OneComment : MonoBehaviour {
 				comObj01.renderer.enabled = true;
 				comObj01.animation.Play ("comment");
 				flg[0]=2;
-				PlayerStatus.eventkey++;
+				if(count == 0) PlayerStatus.eventkey++;
+				count ++;
 				act01 = true;
 
 		}

@@ -84,15 +84,15 @@ public class PuzzleAndBossTests : SceneTest
 		Assert.Equal(0, PlayerStatus.life);
 	}
 
-	[Fact]
-	public void FourSwitchesCostTheSecondBossHPUntilItsClearLoadsTheResults()
+	/// <summary>The second boss's stage: rin01 with BossGard02 and GoalAct02, its four switches and the boss.</summary>
+	static BossAction02 SecondBossStage(out SwitchEvent02[] switches)
 	{
 		Scenes.Stage("heven03");
 		GameObject rin = Make<Animation>("rin01").gameObject;
 		BossGard02 gard = rin.AddComponent<BossGard02>();
 		rin.AddComponent<GoalAct02>();
 		gard.damageObj = Prefab("hit");
-		SwitchEvent02[] switches = Switches<SwitchEvent02>("switch");
+		switches = Switches<SwitchEvent02>("switch");
 		gard.swObj01 = switches[0].gameObject;
 		gard.swObj02 = switches[1].gameObject;
 		gard.swObj03 = switches[2].gameObject;
@@ -103,6 +103,13 @@ public class PuzzleAndBossTests : SceneTest
 		boss.effPoint = Point("effPoint", Vector3.zero);
 		boss.effObj = effect;
 		Make<BossCommentOut>("bossComment").moment = 1;
+		return boss;
+	}
+
+	[Fact]
+	public void FourSwitchesCostTheSecondBossHPUntilItsClearLoadsTheResults()
+	{
+		BossAction02 boss = SecondBossStage(out SwitchEvent02[] switches);
 		Run(0.1f);
 		Run(1.1f);
 		Assert.Null(Find("bossComment"));
@@ -133,5 +140,14 @@ public class PuzzleAndBossTests : SceneTest
 		Assert.True(PublicFlg.heven);
 		Run(3);
 		Assert.Equal("Goal01", Application.loadedLevelName);
+
+		// The stage played again starts with the boss at full HP and no switch counted.
+		Engine.LevelLoaded = level => boss = SecondBossStage(out switches);
+		Application.LoadLevel("Stage_heven03");
+		Run(0.2f);
+		Touch(switches[0]);
+		Run(8.1f);
+		Assert.Equal("motion", boss.animation.clip);
+		Assert.Equal(3, BossGard02.HP);
 	}
 }

@@ -35,7 +35,8 @@ public class TalkTests : SceneTest
 		ShowsAndHides(one, one.comObj01);
 		ShowsAndHides(oni, oni.comObj01);
 		ShowsAndHides(meta, meta.comObj01);
-		// The first talk with One, Oni and Meta hands an event key.
+		ShowsAndHides(one, one.comObj01);
+		// The first talk with One, Oni and Meta hands an event key; a second talk with One hands none.
 		Assert.Equal(3, PlayerStatus.eventkey);
 	}
 
