@@ -16,7 +16,6 @@ public class GetKeyItem : MonoBehaviour
 		player = GameObject.FindWithTag("my");
 	}
 	
-    #region recipe01
 	void OnTriggerEnter(Collider other)
 	{
 		if (other.gameObject.tag == "Player")
@@ -29,17 +28,14 @@ public class GetKeyItem : MonoBehaviour
 			Destroy(gameObject);
 		}
 	}
-    #endregion
 
 
-    #region recipe02
 	void ApplyEffects()
 	{
 		Instantiate(itemgetPrefab, transform.position, transform.rotation);
 		// このオブジェクトを消す
 		Destroy(gameObject);
 	}
-    #endregion
     
 	void Update ()
 	{

@@ -27,7 +27,6 @@ public class GoalAct : MonoBehaviour
 	
 	}
 	
-    #region recipe02
 	void OnTriggerEnter(Collider other)
 	{
 		// 必要事項（触ったものはプレイヤーか ＆＆ KEYが５個必要）
@@ -66,7 +65,6 @@ public class GoalAct : MonoBehaviour
 		
 		
 	}
-    #endregion
     
     
 	private IEnumerator End()
