@@ -43,7 +43,7 @@ public class BossAction : MonoBehaviour {
         yield return new WaitForSeconds(4.0f);
         AttackAct();
 
-        yield return new WaitForSeconds(2.0f);
+        yield return new WaitForSeconds(moveDelay);
         gameObject.animation.CrossFade("idea");
 
         StartCoroutine("AttackFlg");

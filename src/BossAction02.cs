@@ -45,12 +45,12 @@ public class BossAction02 : MonoBehaviour {
 
 
 
-		yield return new WaitForSeconds(2.0f);
+		yield return new WaitForSeconds(moveDelay);
 		if (BossGard02.HP > 0) {
 			AttackAct();
 		}
 
-		yield return new WaitForSeconds(2.0f);
+		yield return new WaitForSeconds(moveDelay);
 		if (BossGard02.HP > 0) {
 			gameObject.animation.CrossFade ("loop");
 		}
